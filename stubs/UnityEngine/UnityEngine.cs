@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: only what src/Assets calls, run frame by frame by Engine.
+// A stand-in for the Unity engine.
 using System.Reflection;
 
 namespace UnityEngine;
@@ -51,13 +51,11 @@ public class Component : Object
 
 public class MonoBehaviour : Component
 {
-    internal bool started;
-
-    public void Invoke(string methodName, float time) => Engine.invokes.Add((Engine.time + time, this, methodName));
+    public void Invoke(string methodName, float time) => Engine.invokes.Add((Engine.time + time, () => Send(methodName)));
     public static void print(object message) => Console.WriteLine(message);
 
-    // Unity finds its messages by name, private ones too
-    internal void Send(string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+    // found by name, as Unity does
+    internal void Send(string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);
 }
 
 public class Transform
@@ -79,39 +77,32 @@ public class Animator : Component
     public void SetBool(string name, bool value) => values[name] = value;
 }
 
-// a box of that size centred on its transform
+// a box centred on its transform
 public class Collider2D : Component
 {
     public bool isTrigger;
     public Vector2 size = new(1, 1);
 
-    // from the point to this box grown by pad
     internal float Distance(Vector2 point, Vector2 pad)
     {
         float dx = Math.Max(Math.Abs(point.x - transform.position.x) - (size.x + pad.x) / 2, 0);
         float dy = Math.Max(Math.Abs(point.y - transform.position.y) - (size.y + pad.y) / 2, 0);
-        return MathF.Sqrt(dx * dx + dy * dy);
+        return float.Hypot(dx, dy);
     }
 }
 
-public class Collision2D(GameObject gameObject)
-{
-    public GameObject gameObject = gameObject;
-}
+public record Collision2D(GameObject gameObject);
 
-public struct Vector2(float x, float y)
+public record struct Vector2(float x, float y)
 {
-    public float x = x, y = y;
-    public static Vector2 up => new(0, 1);
-    public static Vector2 left => new(-1, 0);
+    public static Vector2 up = new(0, 1), left = new(-1, 0);
     public static Vector2 operator *(Vector2 v, float f) => new(v.x * f, v.y * f);
     public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
     public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 }
 
-public struct Vector3(float x, float y, float z)
+public record struct Vector3(float x, float y, float z)
 {
-    public float x = x, y = y, z = z;
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
@@ -120,14 +111,13 @@ public struct Vector3(float x, float y, float z)
 
 public struct Quaternion
 {
-    public static Quaternion identity => new();
+    public static Quaternion identity;
 }
 
-public struct LayerMask
+public record struct LayerMask(int value)
 {
-    int value;
     public static implicit operator int(LayerMask mask) => mask.value;
-    public static implicit operator LayerMask(int value) => new() { value = value };
+    public static implicit operator LayerMask(int value) => new(value);
 }
 
 public enum KeyCode { Q }
@@ -142,14 +132,13 @@ public static class Time
     public static float deltaTime = 0.02f;
 }
 
-// the keys held in this frame and the one before, set by Engine.Frame
 public static class Input
 {
     internal static string[] held = [], before = [];
 
     public static float GetAxis(string axisName) => (GetButton("right") ? 1 : 0) - (GetButton("left") ? 1 : 0);
-    public static bool GetButton(string buttonName) => held.Contains(buttonName);
-    public static bool GetButtonDown(string buttonName) => GetButton(buttonName) && !before.Contains(buttonName);
+    public static bool GetButton(string name) => held.Contains(name);
+    public static bool GetButtonDown(string name) => GetButton(name) && !before.Contains(name);
     public static bool GetKey(KeyCode key) => GetButton(key.ToString().ToLower());
     public static bool GetKeyDown(string name) => GetButtonDown(name);
 }
