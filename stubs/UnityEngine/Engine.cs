@@ -39,7 +39,7 @@ public static class Engine
         Components<Rigidbody2D>().ForEach(body => body.transform.position += body.velocity * Time.deltaTime);
         var c = Components<Collider2D>();
         var now = c.SelectMany((a, i) => c.Skip(i + 1).Where(b => a.Distance(b.transform.position, b.size) <= 0).Select(b => (a, b))).ToHashSet();
-        contacts.Except(now).ToList().ForEach(pair => Contact(pair, "Exit"));
+        contacts.Except(now).Where(p => c.Contains(p.a) && c.Contains(p.b)).ToList().ForEach(pair => Contact(pair, "Exit"));
         now.ToList().ForEach(pair => Contact(pair, contacts.Contains(pair) ? "Stay" : "Enter"));
         contacts = now;
         Components<MonoBehaviour>().ForEach(b => b.Send("Update"));
