@@ -11,7 +11,7 @@ public class Door : MonoBehaviour
 
     void OnTriggerStay2D(Collider2D collision)
     {
-       if(collision.CompareTag("Player") && tag == "door" && Input.GetKeyDown("e"))
+       if(collision.CompareTag("Player") && tag == "door" && Input.GetKey("e"))
         {
             DontDestroyOnLoad(collision);
             SceneManager.LoadScene(levelToLoad);

@@ -139,8 +139,7 @@ public static class Input
     public static float GetAxis(string axisName) => (GetButton("right") ? 1 : 0) - (GetButton("left") ? 1 : 0);
     public static bool GetButton(string name) => held.Contains(name);
     public static bool GetButtonDown(string name) => GetButton(name) && !before.Contains(name);
-    public static bool GetKey(KeyCode key) => GetButton(key.ToString().ToLower());
-    public static bool GetKeyDown(string name) => GetButtonDown(name);
+    public static bool GetKey(object key) => GetButton(key.ToString().ToLower());
 }
 
 public static class Physics2D
