@@ -139,7 +139,8 @@ public static class Input
     public static float GetAxis(string axisName) => (GetButton("right") ? 1 : 0) - (GetButton("left") ? 1 : 0);
     public static bool GetButton(string name) => held.Contains(name);
     public static bool GetButtonDown(string name) => GetButton(name) && !before.Contains(name);
-    public static bool GetKey(object key) => GetButton(key.ToString().ToLower());
+    public static bool GetKey(string name) => GetButton(name);
+    public static bool GetKey(KeyCode key) => GetKey(key.ToString().ToLower());
 }
 
 public static class Physics2D
