@@ -7,13 +7,13 @@ public class playerCombat : MonoBehaviour
     public float timeToAttack;
     public int damage;
     public Transform attackPos;
-    private float attackRng;
+    private float attackRange;
 
     public LayerMask enemyIdentifier;
 
     void Start()
     {
-       attackRng = 65f;
+       attackRange = 65f;
     }
 
     // Update is called once per frame
@@ -23,7 +23,7 @@ public class playerCombat : MonoBehaviour
         {
             if (Input.GetKey(KeyCode.Q))
             {
-                Collider2D[] enemies = Physics2D.OverlapCircleAll(attackPos.position, attackRng, enemyIdentifier);
+                Collider2D[] enemies = Physics2D.OverlapCircleAll(attackPos.position, attackRange, enemyIdentifier);
                 foreach(Collider2D enemy in enemies)
                 {
                     enemy.GetComponent<Enemy>().takeDamage(damage);
