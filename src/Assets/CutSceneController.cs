@@ -20,15 +20,15 @@ public class CutSceneController : MonoBehaviour
 
     void scene()
     {
-        GameObject look = GameObject.Find("Player");
-        if(look == null)
+        GameObject player = GameObject.Find("Player");
+        if(player == null)
         {
             DontDestroyOnLoad(GameObject.Find("music"));
             SceneManager.LoadScene(sceneToLoad , LoadSceneMode.Single);
         }
         else
         {
-            DontDestroyOnLoad(look);
+            DontDestroyOnLoad(player);
             DontDestroyOnLoad(GameObject.Find("music"));
             SceneManager.LoadScene(sceneToLoad, LoadSceneMode.Single);
         }
